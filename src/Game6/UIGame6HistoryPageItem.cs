@@ -70,8 +70,9 @@ namespace Game6
                     mCardList.Add(historyItem.Card[i]);
                 }
 
-                // Only runs when Card is non-null; otherwise the row keeps its previous texts and
-                // an empty card list.
+                // Only runs when Card is non-null; otherwise the row keeps its previous cards and
+                // texts, and an empty card list.
+                SetCard(mCardList);
                 SetInfo();
             }
         }
