@@ -1,0 +1,7 @@
+namespace FenbeNex
+{
+    public class ChatEmojItem
+    {
+        public string mEmojName;
+    }
+}
