@@ -12,7 +12,7 @@ using UnityEngine.UI;
 
 public static class Program
 {
-    public static readonly string[] HistoryTexts = { "mPlayerText", "mTypeText", "mBetText", "mScoreText", "mDateText" };
+    private static readonly string[] HistoryTexts = { "mPlayerText", "mTypeText", "mBetText", "mScoreText", "mDateText" };
 
     public static int Main(string[] args)
     {

@@ -122,7 +122,7 @@ namespace UnityEngine
             if (typeof(T) == typeof(Sprite))
                 return new Sprite { name = path } as T;
             var file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
-            return File.Exists(file) ? new TextAsset { name = path, text = File.ReadAllText(file) } as T : null;
+            return File.Exists(file) ? new TextAsset { text = File.ReadAllText(file) } as T : null;
         }
     }
 
