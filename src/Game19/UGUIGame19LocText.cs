@@ -16,8 +16,8 @@ namespace Game19
 
         public void SetType(KRLanguageType _locType)
         {
-            // The enum value is written to locID, not locType, so it overrides locType on this and
-            // every later refresh.
+            // The enum value goes to locType too, so a zero or negative value is shown from locType.
+            locType = _locType;
             locID = (int)_locType;
             RefreshShow();
         }
@@ -57,7 +57,7 @@ namespace Game19
                     Debug.Log("-------------loc error---------" + gameObject.name);
                 }
             }
-            else
+            else if (GetComponent<Text>() != null)
             {
                 GetComponent<Text>().text = string.Empty;
             }
@@ -101,7 +101,7 @@ namespace Game19
                     Debug.Log("-------------loc error---------" + gameObject.name);
                 }
             }
-            else
+            else if (GetComponent<Text>() != null)
             {
                 GetComponent<Text>().text = string.Empty;
             }
@@ -112,7 +112,8 @@ namespace Game19
 
         public void SetLocType(KRLanguageType _locType)
         {
-            // As with SetType, the value lands in locID and takes precedence over locType.
+            // As with SetType, the value lands in locType and locID.
+            locType = _locType;
             locID = (int)_locType;
             RefreshShow();
         }
