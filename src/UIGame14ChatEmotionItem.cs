@@ -20,14 +20,6 @@ public class UIGame14ChatEmotionItem : MonoBehaviour
     /// <summary>
     /// Tapping does nothing while mFather is unset.
     /// </summary>
-    private void MyButtonFunction()
-    {
-        if (mFather != null)
-        {
-            mFather.SelectEmoj(gameObject, mSpriteName);
-        }
-    }
-
     private void ButtonFunction()
     {
         if (mFather != null)
@@ -94,32 +86,20 @@ public class UIGame14ChatEmotionItem : MonoBehaviour
         mItemButton.onClick.AddListener(ButtonFunction);
     }
 
-    public void SetEmotData(ChatEmojItem a, Sprite[] b)
+    public void SetEmotData(ChatEmojItem data, Sprite[] allSprite)
     {
-        var spriteName = a.mEmojName;
+        var spriteName = data.mEmojName;
         Sprite sprite = null;
-        for (var i = 0; i < b.Length; i++)
+        for (var i = 0; i < allSprite.Length; i++)
         {
-            if (b[i].name == spriteName)
+            if (allSprite[i].name == spriteName)
             {
-                sprite = b[i];
+                sprite = allSprite[i];
                 break;
             }
         }
         mSpriteName = spriteName;
         if (sprite != null)
             mIconImage.sprite = sprite;
-    }
-
-  
-    void OnDestroy1()
-    {
-        mIconImage = null;
-        mItemButton = null;
-    }
-
-    void AddButtonListenHHH()
-    {
-        mItemButton.onClick.AddListener(ButtonFunction);
     }
 }
