@@ -22,9 +22,9 @@ namespace Game19
             RefreshShow();
         }
 
-        public void SetLocIndex(int a)
+        public void SetLocIndex(int _locIndex)
         {
-            locID = a;
+            locID = _locIndex;
             RefreshShow();
         }
 
