@@ -1,4 +1,4 @@
-// The start: plays the engine's part for the project's UI scripts. It builds each script's object as its
+// The example program: plays the engine's part for the project's UI scripts. It builds each script's object as its
 // prefab would, wires the serialized fields as Unity's loading sets them, activates it, passes on the calls
 // and taps, and prints what the objects then show.
 using System;
